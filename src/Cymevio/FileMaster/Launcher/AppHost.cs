@@ -93,6 +93,9 @@ namespace Cymevio.FileMaster.Launcher
             }
 
 			m_MainForm = new Cymevio.FileMaster.Main.MainFrom();
+            m_MainForm.Shown += delegate { m_SplashScreen.Close(); };
+            if (csProject.Length > 0)
+                OpenFile(csProject);
             // Run returns on normal close and after Application.Exit, so the save below runs in
             // both cases.
             Application.Run(m_MainForm);
@@ -104,14 +107,34 @@ namespace Cymevio.FileMaster.Launcher
 
 		public static void ShowSplashScreen()
 		{
+            m_SplashScreen = new Cymevio.FileMaster.Main.Dialogs.SplashScreen(Application.ProductName,
+                Cymevio.FileMaster.Main.LicenseManager.BuildInfo, Cymevio.FileMaster.Main.LicenseManager.LicenseInfo);
+            m_SplashScreen.Show();
+            Application.DoEvents();
 		}
 
+        /// <summary>
+        /// Connects to the database file on the main window's background worker; the main window
+        /// hears how it goes through OnConnect.
+        /// </summary>
 		public static void OpenFile(string filePath)
 		{
+            System.Data.Common.DbConnectionStringBuilder builder = new System.Data.Common.DbConnectionStringBuilder();
+            builder["Data Source"] = filePath;
+            Cymevio.Framework.Data.ConnectionData connectionData = new Cymevio.Framework.Data.ConnectionData();
+            connectionData.DatabaseFile = filePath;
+            connectionData.ConnectionString = builder.ConnectionString;
+            SetConnectionData(connectionData);
+            SetProvider(new Cymevio.Database.Provider.DatabaseProvider(Cymevio.Database.Provider.ProviderType.Xml));
+            GetMainService<Cymevio.FileMaster.Main.ApplicationManager>().ConnectToHost(connectionData, dbprovider);
 		}
 
 		public static void CloseProject()
 		{
+            GetMainService<Cymevio.FileMaster.Main.ApplicationManager>().Disconnect();
+            GetMainService<Cymevio.FileMaster.Main.Controls.WorkbenchManager>().CloseItemsOnDisConnect();
+            SetProvider(null);
+            SetConnectionData(null);
 		}
 
         /// <summary>
@@ -208,7 +231,7 @@ namespace Cymevio.FileMaster.Launcher
                     "\nMessage:"+e.ExceptionMsg;
 
                 Cymevio.Common.Web.HttpPostSubmitter httpSubmitter = new Cymevio.Common.Web.HttpPostSubmitter();
-                httpSubmitter.Url = "http://www.cymevio.ir/RecordErrHandler.aspx";
+                httpSubmitter.Url = System.Configuration.ConfigurationManager.AppSettings["ErrorReportUrl"];
                 httpSubmitter.PostItems.Add("subject", e.ExceptionTitle);
                 httpSubmitter.PostItems.Add("body", strMessage);
                 httpSubmitter.Type = Cymevio.Common.Web.HttpPostSubmitter.PostTypeEnum.Post;

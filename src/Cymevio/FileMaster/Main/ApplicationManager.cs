@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using Cymevio.Framework;
 using Cymevio.Common.Framework;
 using Cymevio.Common.Framework.Dialogs;
-using Cymevio.Framework.Core;
 using Cymevio.Framework.Data;
 using Cymevio.Framework.Services;
 
@@ -27,16 +26,15 @@ using Cymevio.Database.Main.Dialogs;
 
 using Cymevio.FileMaster.Main.Logic;
 using Cymevio.FileMaster.Main.Data;
-using Cymevio.FileMaster.Main.UI.Tools.Monitor;
 using Cymevio.FileMaster.Main.Data.Settings;
 
 using Cymevio.Database.Enterprise.Converter.NetDataSet;
 using Cymevio.Database.Shared.Win.XmlDB;
-using Cymevio.Database.Main.Dialogs.QueryBuilder;
 using Cymevio.FileMaster.Main.Controls;
 using DevComponents.DotNetBar.Rendering;
 using DevComponents.DotNetBar;
 using Cymevio.FileMaster.Main.Dialogs;
+using Cymevio.FileMaster.Launcher;
 
 
 namespace Cymevio.FileMaster.Main
@@ -73,7 +71,6 @@ namespace Cymevio.FileMaster.Main
         private ReportManager reportManager;
         private DataSetConverterManager converterManager;
         private ProgressBarManager progressBarManager;
-        private string workSpace;
 
 		/// <summary>
 		/// Step is a percentage from 0 to 100; the completion handler always reports 100 whether
@@ -106,12 +103,24 @@ namespace Cymevio.FileMaster.Main
 
 		#endregion
 
+		/// <summary>
+		/// The settings are AppHost's, so AppHost.Config and UserSettings must be read first.
+		/// </summary>
+		public ApplicationManager()
+		{
+			ConnectWorker = new BackgroundWorker();
+			CreateBackgroundWork();
+			converterManager = new DataSetConverterManager();
+			progressBarManager = new ProgressBarManager();
+			appSettings = AppHost.UserSettings;
+			genSettings = AppHost.Config;
+		}
+
         #region Backgroud Worker Code
 		private BackgroundWorker ConnectWorker;
 
         /// <summary>
-        /// ConnectWorker is never assigned in this class, so it must be created before this runs.
-        /// WorkerReportsProgress must be true, or the ReportProgress calls in DoConnect throw.
+        /// The constructor creates ConnectWorker before this runs. WorkerReportsProgress must be true, or the ReportProgress calls in DoConnect throw.
         /// </summary>
         private void CreateBackgroundWork()
         {
@@ -216,8 +225,8 @@ namespace Cymevio.FileMaster.Main
         {
 			try
 			{
-				if (AppRoot.AppHost.GetActiveProvider() == null) return;
-				AppRoot.AppHost.GetActiveProvider().Disconnect();
+				if (AppHost.GetProvider() == null) return;
+				AppHost.GetProvider().Disconnect();
 			}
 			catch(Exception)
 			{
@@ -228,7 +237,7 @@ namespace Cymevio.FileMaster.Main
 		{
             var info = new AssemblyInfo(Assembly.GetExecutingAssembly());
 
-            using (var dialog = new AboutDialog())
+            using (var dialog = new Notepad.frmAbout())
             {
                 dialog.SetTitle(info.AssemblyProduct);
                 dialog.SetLogo(Images.ScriptMasterLogoSmall);
@@ -245,7 +254,7 @@ namespace Cymevio.FileMaster.Main
         public void SqlExport(Form parent)
         {
 
-            using (var dialog = new SQLExportDialog(this, AppRoot.AppHost.GetActiveProvider(), null, appSettings.SqlExportSettings))
+            using (var dialog = new SQLExportDialog(this, AppHost.GetProvider(), null, appSettings.SqlExportSettings))
             {
                 dialog.ShowDialog(parent);
             }
@@ -255,7 +264,7 @@ namespace Cymevio.FileMaster.Main
         {
             var setting = new Cymevio.Database.Main.Data.Settings.PackageExportSettings();
             using (var dialog = new PackageExportDialog(
-                this, AppRoot.AppHost.GetActiveProvider(), null, setting))
+                this, AppHost.GetProvider(), null, setting))
             {
                 dialog.ShowDialog(parent);
             }
@@ -263,13 +272,13 @@ namespace Cymevio.FileMaster.Main
 
         public void DataExport(Form parent)
         {
-            MultipleDataExportDialog.Show(parent, AppRoot.AppHost.GetActiveProvider(), this);
+            MultipleDataExportDialog.Show(parent, AppHost.GetProvider(), this);
         }
 
 
         public void CsvImport(Form parent)
         {
-            using (var dialog = new DataImportDialog(AppRoot.AppHost.GetActiveProvider(), this))
+            using (var dialog = new DataImportDialog(AppHost.GetProvider(), this))
             {
                 dialog.ShowDialog(parent);
             }
@@ -277,7 +286,7 @@ namespace Cymevio.FileMaster.Main
 
         public void PacketImport(Form parent)
         {
-            using (var dialog = new PackageImportDialog(AppRoot.AppHost.GetActiveProvider(), this))
+            using (var dialog = new PackageImportDialog(AppHost.GetProvider(), this))
             {
                 dialog.ShowDialog(parent);
             }
@@ -285,7 +294,7 @@ namespace Cymevio.FileMaster.Main
 
         public void XmlImport(Form parent)
         {
-            using (var dialog = new XmlImportDialog(AppRoot.AppHost.GetActiveProvider(), this))
+            using (var dialog = new XmlImportDialog(AppHost.GetProvider(), this))
             {
                 dialog.ShowDialog(parent);
             }
@@ -294,7 +303,7 @@ namespace Cymevio.FileMaster.Main
 
         public void OpenProjectSelector(Form parent, string projectFilePath)
         {
-            AppRoot.AppHost.LoadProject();
+            AppHost.OpenFile(projectFilePath);
 		}
 
 
@@ -305,9 +314,8 @@ namespace Cymevio.FileMaster.Main
 
         public void HelpContent()
         {
-            // AppPath comes from Application.StartupPath, which has no trailing separator, so the
-            // help file name is appended straight onto the folder name.
-            Help.ShowHelp(mainFrame, AppPath + "Help.chm", HelpNavigator.TableOfContents);
+            // AppPath comes from Application.StartupPath, which has no trailing separator.
+            Help.ShowHelp(mainFrame, Path.Combine(AppPath, "Help.chm"), HelpNavigator.TableOfContents);
         }
 
         public void Activation()
@@ -387,8 +395,8 @@ namespace Cymevio.FileMaster.Main
         string GetErrorStatus()
         {
             string ciStatus = "Provider type: ";
-            if (AppRoot.AppHost.GetActiveProvider() != null)
-                ciStatus += AppRoot.AppHost.GetActiveProvider().ProviderType + ", connection info: " + AppRoot.AppHost.GetActiveProvider().ServerInfo;
+            if (AppHost.GetProvider() != null)
+                ciStatus += AppHost.GetProvider().ProviderType + ", connection info: " + AppHost.GetProvider().ServerInfo;
             return ciStatus;
         }
 
@@ -435,7 +443,7 @@ namespace Cymevio.FileMaster.Main
 
 		public eOffice2007ColorScheme GetColorSchema()
 		{
-            string colors = AppRoot.AppHost.Settings.GeneralSettings.AppColorSchema;
+            string colors = AppHost.Config.GeneralSettings.AppColorSchema;
             // Any unknown or missing scheme name falls back to Blue; the name "Green" maps to
             // VistaGlass.
             switch (colors)
@@ -465,7 +473,7 @@ namespace Cymevio.FileMaster.Main
                 BaseReport report = ReportFactory.CreateReport(typeof(object));
 
                 // Convert dataset
-                DataSet ds2 = converterManager.ConvertDataSet(AppRoot.AppHost.GetActiveProvider(), ds);
+                DataSet ds2 = converterManager.ConvertDataSet(AppHost.GetProvider(), ds);
 
                 // Show report
                 reportManager.ViewReport(report, ds2, mainFrame, "");
@@ -580,8 +588,8 @@ namespace Cymevio.FileMaster.Main
 		}
 
         /// <summary>
-        /// Both snippet paths are built the same way from WorkSpace, which this class never sets,
-        /// so it stays null until set elsewhere and Path.Combine then throws.
+        /// Both snippet paths are built the same way from WorkSpace, the work directory of the
+        /// settings.
         /// </summary>
         public string GetSnippetPath(string dboName)
         {
@@ -599,7 +607,7 @@ namespace Cymevio.FileMaster.Main
 
         public void ImportData(Form parent)
         {
-            using (var importData = new DataImportDialog2(AppRoot.AppHost.GetActiveProvider(), this, this))
+            using (var importData = new DataImportDialog2(AppHost.GetProvider(), this, this))
             {
                 importData.ShowDialog(parent);
             }
@@ -637,7 +645,7 @@ namespace Cymevio.FileMaster.Main
         {
             get
             {
-                return workSpace;
+                return AppHost.Config.WorkSpace;
             }
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Cymevio.Common.Database.Provider;
 using Cymevio.Common.Framework;
 using Cymevio.FileMaster.Launcher;
 using Cymevio.FileMaster.Main.Controls;

@@ -6,7 +6,7 @@ namespace Cymevio.FileMaster.Main.Controls {
     using System.IO;
     using System.Windows.Forms;
 
-    using AppRoot;
+    using Cymevio.FileMaster.Launcher;
 
     using DevComponents.DotNetBar;
 
@@ -14,8 +14,6 @@ namespace Cymevio.FileMaster.Main.Controls {
     using Cymevio.Common.Framework.Settings;
     using Cymevio.Common.Gui;
     using Cymevio.Common.IO;
-    using Cymevio.Database.Main.Service;
-    using Cymevio.Database.Main.Visualizer;
     using Cymevio.Database.Provider;
     using Cymevio.Database.Provider.Data;
     using Cymevio.Database.Query;
@@ -95,7 +93,7 @@ namespace Cymevio.FileMaster.Main.Controls {
         public BaseWorkControl CreateEditor(Type type, Form parentForm, object hint) {
             var obj = Activator.CreateInstance(type);
             var baseEditor = obj as BaseWorkControl;
-            baseEditor.InitEditor(AppHost.GetAppManager(), parentForm, serviceProvider, hint);
+            baseEditor.InitEditor(AppHost.GetMainService<ApplicationManager>(), parentForm, serviceProvider, hint);
             return baseEditor;
         }
 
@@ -160,7 +158,7 @@ namespace Cymevio.FileMaster.Main.Controls {
             var item = new DockContainerItem(queryType, itemTitle);
             item.Image = img;
             item.AccessibleRole = AccessibleRole.Document;
-            baseEditor.Init(parent, AppHost.GetAppManager(), this, item, serviceProvider, filePath, content);
+            baseEditor.Init(parent, AppHost.GetMainService<ApplicationManager>(), this, item, serviceProvider, filePath, content);
             baseEditor.Dock = DockStyle.Fill;
             ((UserControl)baseEditor).BorderStyle = BorderStyle.None;
             item.Control = baseEditor;
@@ -220,8 +218,8 @@ namespace Cymevio.FileMaster.Main.Controls {
                     table = r.Data;
                 }
                 else if (data is DataTable) table = (DataTable)data;
-               var pagingLimit = AppHost.Settings.GeneralSettings.SqlPagingCount;
-                var ctrl = new DefaultDataView(iapp, AppHost.GetAppManager(), item, serviceProvider, supportsPaging,
+               var pagingLimit = AppHost.Config.GeneralSettings.SqlPagingCount;
+                var ctrl = new DefaultDataView(iapp, AppHost.GetMainService<ApplicationManager>(), item, serviceProvider, supportsPaging,
                      pagingLimit,dbdata, items);
                 ctrl.DataAdapterId = queryId;
                 ctrl.PopulateData(table, msg, dataEdit, 1, pagingCount);
@@ -236,11 +234,11 @@ namespace Cymevio.FileMaster.Main.Controls {
                     table = r.Data;
                 }
                 else if (data is DataTable) table = (DataTable)data;
-                var dockWidth = AppHost.Settings.GeneralSettings.SuperDataViewDockWidth;
-                var pagingLimit = AppHost.Settings.GeneralSettings.SqlPagingCount;
+                var dockWidth = AppHost.Config.GeneralSettings.SuperDataViewDockWidth;
+                var pagingLimit = AppHost.Config.GeneralSettings.SqlPagingCount;
                 // Despite the enum names, SuperDataView builds an AdvancedDataView, and
                 // AdvancedDataView builds a DefaultDataView.
-                var ctrl = new AdvancedDataView(iapp, AppHost.GetAppManager(), item,serviceProvider, AppHost.AppSettings.VisSettings,
+                var ctrl = new AdvancedDataView(iapp, AppHost.GetMainService<ApplicationManager>(), item,serviceProvider, AppHost.UserSettings.VisSettings,
                     pagingLimit, MainFrom.AppGuiStyle, supportsPaging, dockWidth,dbdata, items);
                 ctrl.DataAdapterId = queryId;
                 ctrl.PopulateData(table, msg, dataEdit, 1, pagingCount);
@@ -251,7 +249,7 @@ namespace Cymevio.FileMaster.Main.Controls {
                 // tree view
                 if (data is DataSelectResult) table = ((DataSelectResult)data).Data;
                 else if (data is DataTable) table = (DataTable)data;
-                var ctrl = new TreeAdvancedDataView(AppHost.GetAppManager(),serviceProvider, supportsPaging, AppHost.GeneralSettings);
+                var ctrl = new TreeAdvancedDataView(AppHost.GetMainService<ApplicationManager>(),serviceProvider, supportsPaging, AppHost.Config.GeneralSettings);
                 ctrl.PopulateData(table, name, dataEdit, 1, pagingCount);
                 item.Control = ctrl;
             }
@@ -288,7 +286,7 @@ namespace Cymevio.FileMaster.Main.Controls {
         }
 
         public EditorSettings EditorSettings {
-            get { return AppHost.Settings.EditorSettings; }
+            get { return AppHost.Config.EditorSettings; }
         }
 
         public string GetSnippetPath(QueryType qtype, string name) {

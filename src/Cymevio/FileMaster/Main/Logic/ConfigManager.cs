@@ -1,11 +1,9 @@
 using System;
+using System.IO;
+using System.Xml.Serialization;
 
 
 using Cymevio.Common.Utility;
-using Cymevio.Common.Database.Data;
-using Cymevio.Common.Database.Provider;
-using Cymevio.Common.Framework.Core;
-using Cymevio.Common.Utility.Dto;
 using System.Net.Mail;
 using Cymevio.Common.Framework.Data;
 using Cymevio.FileMaster.Main.Data.Settings;
@@ -21,8 +19,8 @@ namespace Cymevio.FileMaster.Main.Logic
         public string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\FileMaster";
         public static string reportSettingsPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\FileMaster\Report Settings.akk";
 
-        private AppConfig _appConfig;
-        private AppSettings _appSettings;
+        private AppConfig _appConfig = new AppConfig();
+        private AppSettings _appSettings = new AppSettings();
         
         public AppConfig Config
         {
@@ -50,17 +48,21 @@ namespace Cymevio.FileMaster.Main.Logic
 
         /// <summary>
         /// The settings are stored before SaveStorage runs, so the save includes the current
-        /// AppSettings.
+        /// AppSettings. The config goes to its own XML file in folderPath.
         /// </summary>
         public void SaveSetting()
         {
             StoreData<AppSettings>(AppSettings);
             SaveStorage();
+
+            Directory.CreateDirectory(folderPath);
+            using (StreamWriter writer = new StreamWriter(Path.Combine(folderPath, "AppConfig.xml")))
+                new XmlSerializer(typeof(AppConfig)).Serialize(writer, Config);
         }
 
         /// <summary>
         /// Looks up the stored copy by the current AppSettings.Id, so AppSettings must be non-null
-        /// first. If nothing is found, the current object is kept.
+        /// first. If nothing is found, the current object is kept; so is the config without its file.
         /// </summary>
         public void ReadSetting()
         {
@@ -68,6 +70,11 @@ namespace Cymevio.FileMaster.Main.Logic
 
             if (appSettings != null)
                 AppSettings = appSettings;
+
+            string configFile = Path.Combine(folderPath, "AppConfig.xml");
+            if (File.Exists(configFile))
+                using (StreamReader reader = new StreamReader(configFile))
+                    Config = (AppConfig)new XmlSerializer(typeof(AppConfig)).Deserialize(reader);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 
 using Cymevio.FileMaster.Main.Data.Settings;
-using Cymevio.FileMaster.Main.Data.Db;
 
 namespace Cymevio.FileMaster.Main.Logic
 {

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using Cymevio.FileMaster.Main.Data.Db;
 using Cymevio.FileMaster.Main.Data.Settings;
 
 namespace Cymevio.FileMaster.Main.UI.Settings

@@ -25,6 +25,8 @@ namespace Cymevio.FileMaster.Main.UI.Settings
             _gs = gs;
             
             pagingTextBox.Text = gs.SqlPagingCount.ToString();
+            dirTextBox.Text = AppHost.Config.WorkSpace;
+            controlComboBox.SelectedIndex = (int)gs.ControlSorting;
 
             // Checking a radio button raises its CheckedChanged, which writes the mode back to
             // AppHost. So a mode not listed here, such as SmallIcon, becomes Details as soon as
@@ -73,9 +75,13 @@ namespace Cymevio.FileMaster.Main.UI.Settings
         {
             using (FolderBrowserDialog dir = new FolderBrowserDialog())
             {         
-                // The text box changes only on OK. Cancel leaves the shown path as it was.
+                // The text box and the work directory change only on OK. Cancel leaves both as they
+                // were.
                 if (dir.ShowDialog(this) == DialogResult.OK)
+                {
                     dirTextBox.Text = dir.SelectedPath;
+                    AppHost.Config.WorkSpace = dir.SelectedPath;
+                }
             }
         }
 

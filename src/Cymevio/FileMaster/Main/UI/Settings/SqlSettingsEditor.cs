@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Cymevio.Common.Utility;
-using Cymevio.Common.Framework.UI;
 using Cymevio.Common.Framework.Data;
 using Cymevio.Common.Framework.Settings;
 using DemoUtilities;
