@@ -34,11 +34,6 @@ namespace Cymevio.Database.Shared.Win.DataView
 
         public Guid DataAdapterId { get; set; }
 
-        public DataTable Data
-        {
-            get { return grid.DataSource as DataTable; }
-        }
-
         public void PopulateData(DataTable table, string msg, bool dataEdit, int page, int pagingCount)
         {
             grid.ReadOnly = !dataEdit;

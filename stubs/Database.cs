@@ -24,7 +24,7 @@ namespace Cymevio.Framework.Query
 
 namespace Cymevio.Database.Provider
 {
-    public enum ProviderType { Xml, SqLite, MsSql, MsSql2005, MsSql2008, MsSql2012, MsExcel, MsAccess, MySql, Oracle }
+    public enum ProviderType { Xml, SqLite, MsSql, MsSql2005, MsSql2008, MsSql2012, MsExcel, MsAccess, Oracle }
 
     public enum Support
     {

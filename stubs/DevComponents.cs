@@ -12,7 +12,7 @@ namespace DevComponents.DotNetBar
 {
     public enum eDotNetBarStyle { Office2003, Office2007, StyleManagerControlled }
 
-    public enum eTabStripStyle { Office2003, Office2007Document }
+    public enum eTabStripStyle { Office2007Document }
 
     public enum eButtonColor { OrangeWithBackground }
 
@@ -106,8 +106,6 @@ namespace DevComponents.DotNetBar
                 this.bar = bar;
             }
 
-            public int Count { get { return bar.TabPages.Count; } }
-
             public DockContainerItem this[string name] { get { return bar.TabPages[name] as DockContainerItem; } }
 
             public void Add(DockContainerItem item)
@@ -148,6 +146,7 @@ namespace DevComponents.DotNetBar
         {
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
             ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
             BackColor = SystemColors.Info;
         }
 

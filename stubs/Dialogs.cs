@@ -27,7 +27,7 @@ namespace Cymevio.Common.Framework.Dialogs
             MinimizeBox = false;
             MaximizeBox = false;
             ShowInTaskbar = false;
-            textBox = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill, Text = text };
+            textBox = new TextBox { Multiline = true, ReadOnly = true, TabStop = false, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill, Text = text };
             buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
             Controls.Add(textBox);
             Controls.Add(buttons);

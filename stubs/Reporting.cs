@@ -14,10 +14,7 @@ namespace Cymevio.Database.Reporting
     {
         public BaseReport(Type dataType)
         {
-            DataType = dataType;
         }
-
-        public Type DataType { get; private set; }
     }
 
     public static class ReportFactory
@@ -32,10 +29,7 @@ namespace Cymevio.Database.Reporting
     {
         public ReportManager(string settingsPath)
         {
-            SettingsPath = settingsPath;
         }
-
-        public string SettingsPath { get; private set; }
 
         /// <summary>
         /// Opens a window showing the data set's first table; throws when there is none.

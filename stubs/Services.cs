@@ -4,7 +4,6 @@ namespace Cymevio.Framework.Services
 {
     public interface IMessageService
     {
-        void ShowErrorDialog(System.Exception exp);
     }
 
     public interface IReportService

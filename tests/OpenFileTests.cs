@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -29,8 +30,8 @@ public class OpenFileTests
         Assert.Equal(path, AppHost.GetConnectionData().DatabaseFile);
         Assert.True(AppHost.GetConnectionData().IsConnected);
         var bar = TestHost.Field<Bar>(form, "mainBar");
-        var tables = (DefaultDataView)bar.Items[Names.Tables].Control;
-        Assert.Equal(new[] { "Customers", "Orders" }, tables.Data.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["Name"]));
+        var tables = (DataTable)bar.Items[Names.Tables].Control.Controls.OfType<DataGridView>().Single().DataSource;
+        Assert.Equal(new[] { "Customers", "Orders" }, tables.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["Name"]));
         Assert.Equal(path, AppHost.Config.RecentFiles.Last().FilePath);
         Assert.Equal("XML file " + path, AppHost.GetProvider().GetHostInformation());
     }
@@ -52,7 +53,7 @@ public class OpenFileTests
         Assert.Contains("FileNotFoundException", shown);
         Assert.Contains("Provider type: Xml", shown);
         Assert.False(AppHost.GetConnectionData().IsConnected);
-        Assert.Equal(0, TestHost.Field<Bar>(form, "mainBar").Items.Count);
+        Assert.Empty(TestHost.Field<Bar>(form, "mainBar").Items);
     }
 
     [Fact]

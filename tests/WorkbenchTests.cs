@@ -77,7 +77,7 @@ public class WorkbenchTests
         workbench.AddDataViewEditor(result, null, null, "1 row", 1, false, "Orders", true, 100, true, DataViewType.AdvancedDataView);
         var first = (DefaultDataView)bar.Items["Orders"].Control;
         Assert.Equal(result.Id, first.DataAdapterId);
-        Assert.Same(table, first.Data);
+        Assert.Same(table, Grid(first).DataSource);
 
         workbench.AddDataViewEditor(table, null, null, "", 1, false, "Orders", false, 100, true, DataViewType.SuperDataView);
         Assert.True(first.IsDisposed);
@@ -86,8 +86,8 @@ public class WorkbenchTests
 
         workbench.AddDataViewEditor(result, null, null, "", 1, false, "Orders", false, 100, true, DataViewType.TreeView);
         Assert.IsType<TreeAdvancedDataView>(bar.Items["Orders"].Control);
-        Assert.Same(table, ((DefaultDataView)bar.Items["Orders"].Control).Data);
-        Assert.Equal(1, bar.Items.Count);
+        Assert.Same(table, Grid(bar.Items["Orders"].Control).DataSource);
+        Assert.Single(bar.Items);
         Assert.Equal("Db (Orders)", bar.Items["Orders"].Text);
     }
 
@@ -104,7 +104,7 @@ public class WorkbenchTests
         Assert.Equal(new[] { Names.Tables }, bar.Items.Select(i => i.Name));
 
         workbench.CloseItemsOnDisConnect();
-        Assert.Equal(0, bar.Items.Count);
+        Assert.Empty(bar.Items);
     }
 
     [Fact]
@@ -118,7 +118,7 @@ public class WorkbenchTests
 
         workbench.closeBarItem();
         Assert.True(query.IsDisposed);
-        Assert.Equal(1, bar.Items.Count);
+        Assert.Single(bar.Items);
 
         var changed = bar.Items.Single();
         changed.Control.Controls[0].Text = "select 1";
@@ -131,6 +131,11 @@ public class WorkbenchTests
         Assert.True(form.Visible);
         Assert.Equal("Database Explorer", prompt);
         Assert.Same(changed, bar.Items.Single());
+    }
+
+    private static DataGridView Grid(Control view)
+    {
+        return view.Controls.OfType<DataGridView>().Single();
     }
 
     [Fact]

@@ -222,10 +222,16 @@ namespace Cymevio.FileMaster.Main
 				pages.TabPages[0].Controls.Add(new GeneralSettingsEditor(AppHost.Config.GeneralSettings));
 				pages.TabPages.Add("Editor");
 				pages.TabPages[1].Controls.Add(new SqlSettingsEditor(AppHost.Config.EditorSettings));
+				Button closeButton = new Button();
+				closeButton.Text = "Close";
+				closeButton.DialogResult = DialogResult.OK;
+				closeButton.Dock = DockStyle.Bottom;
 				dialog.Text = "Options";
-				dialog.ClientSize = new Size(470, 400);
+				dialog.ClientSize = new Size(480, 420);
 				dialog.StartPosition = FormStartPosition.CenterParent;
 				dialog.Controls.Add(pages);
+				dialog.Controls.Add(closeButton);
+				dialog.AcceptButton = closeButton;
 				dialog.ShowDialog(this);
 			}
 		}
