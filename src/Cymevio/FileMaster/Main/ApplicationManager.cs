@@ -120,7 +120,8 @@ namespace Cymevio.FileMaster.Main
 		private BackgroundWorker ConnectWorker;
 
         /// <summary>
-        /// The constructor creates ConnectWorker before this runs. WorkerReportsProgress must be true, or the ReportProgress calls in DoConnect throw.
+        /// The constructor creates ConnectWorker before this runs.
+        /// WorkerReportsProgress must be true, or the ReportProgress calls in DoConnect throw.
         /// </summary>
         private void CreateBackgroundWork()
         {

@@ -62,7 +62,8 @@ namespace Cymevio.FileMaster.Main.Logic
 
         /// <summary>
         /// Looks up the stored copy by the current AppSettings.Id, so AppSettings must be non-null
-        /// first. If nothing is found, the current object is kept; so is the config without its file.
+        /// first. If nothing is found, the current object is kept.
+        /// Without its XML file in folderPath, the config is kept too.
         /// </summary>
         public void ReadSetting()
         {
