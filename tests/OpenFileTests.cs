@@ -67,7 +67,7 @@ public class OpenFileTests
         TestHost.PumpUntil(() => finished);
         var provider = AppHost.GetProvider();
 
-        AppHost.CloseProject();
+        TestHost.Field<ToolStripMenuItem>(form, "closeMenuItem").PerformClick();
 
         Assert.Equal("not connected", provider.GetHostInformation());
         Assert.Null(AppHost.GetProvider());

@@ -108,6 +108,20 @@ public class WorkbenchTests
     }
 
     [Fact]
+    public void CloseAllTabsClosesTheTrackedTabsButNotTheQueries()
+    {
+        var form = TestHost.StartMainWindow();
+        var workbench = form.GetService<WorkbenchManager>();
+        workbench.AddDataViewEditor(new DataTable(), null, null, "", 0, false, "Orders", false, 100, false, DataViewType.AdvancedDataView);
+        workbench.AddQueryEditor(form, typeof(SqlQueryControl), "Query.sql", Names.SqlEditor, "", "", null);
+        workbench.AddDataViewEditor(new DataTable(), null, null, "", 0, false, "Customers", false, 100, false, DataViewType.TreeView);
+
+        TestHost.Field<ToolStripMenuItem>(form, "closeAllTabsMenuItem").PerformClick();
+
+        Assert.Equal(new[] { "Query1.sql" }, TestHost.Field<Bar>(form, "mainBar").Items.Select(i => i.Text));
+    }
+
+    [Fact]
     public void OnlyAChangedQueryAsksBeforeItsTabCloses()
     {
         var form = TestHost.StartMainWindow();
@@ -116,7 +130,7 @@ public class WorkbenchTests
         workbench.AddQueryEditor(form, typeof(SqlQueryControl), "Query.sql", Names.SqlEditor, "", "", null);
         var query = (SqlQueryControl)workbench.AddQueryEditor(form, typeof(SqlQueryControl), "Query.sql", Names.SqlEditor, "", "", null);
 
-        workbench.closeBarItem();
+        TestHost.Field<ToolStripMenuItem>(form, "closeTabMenuItem").PerformClick();
         Assert.True(query.IsDisposed);
         Assert.Single(bar.Items);
 
