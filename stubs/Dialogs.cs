@@ -72,13 +72,13 @@ namespace Cymevio.Common.Framework.Dialogs
         {
             string text = msg + Environment.NewLine + Environment.NewLine;
             if (exp != null) text += exp.GetType().Name + ": " + exp.Message + Environment.NewLine + Environment.NewLine;
-            using (var dialog = new StandInMessage("Error", text + status))
+            using (var dialog = new ErrorMessage(text + status))
                 return dialog.ShowDialog(parent);
         }
 
-        private class StandInMessage : TextDialog
+        private class ErrorMessage : TextDialog
         {
-            public StandInMessage(string title, string text) : base(title, text)
+            public ErrorMessage(string text) : base("Error", text)
             {
                 AcceptButton = AddButton("OK", DialogResult.OK);
             }

@@ -34,6 +34,14 @@ namespace Cymevio.FileMaster.Main.Logic
             }
         }
 
+        private string ConfigFile
+        {
+            get
+            {
+                return Path.Combine(folderPath, "AppConfig.xml");
+            }
+        }
+
         public AppSettings AppSettings
         {
             get
@@ -56,7 +64,7 @@ namespace Cymevio.FileMaster.Main.Logic
             SaveStorage();
 
             Directory.CreateDirectory(folderPath);
-            using (StreamWriter writer = new StreamWriter(Path.Combine(folderPath, "AppConfig.xml")))
+            using (StreamWriter writer = new StreamWriter(ConfigFile))
                 new XmlSerializer(typeof(AppConfig)).Serialize(writer, Config);
         }
 
@@ -72,9 +80,8 @@ namespace Cymevio.FileMaster.Main.Logic
             if (appSettings != null)
                 AppSettings = appSettings;
 
-            string configFile = Path.Combine(folderPath, "AppConfig.xml");
-            if (File.Exists(configFile))
-                using (StreamReader reader = new StreamReader(configFile))
+            if (File.Exists(ConfigFile))
+                using (StreamReader reader = new StreamReader(ConfigFile))
                     Config = (AppConfig)new XmlSerializer(typeof(AppConfig)).Deserialize(reader);
         }
     }
