@@ -3,7 +3,6 @@
 // tabs are DockContainerItems, the Balloon a tool window with a gradient background.
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
