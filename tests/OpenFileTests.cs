@@ -73,5 +73,6 @@ public class OpenFileTests
         Assert.Null(AppHost.GetProvider());
         Assert.Null(AppHost.GetConnectionData());
         Assert.False(TestHost.Field<Bar>(form, "mainBar").Items.Contains(Names.Tables));
+        Assert.Equal(("", 0), (TestHost.Field<ToolStripStatusLabel>(form, "statusLabel").Text, TestHost.Field<ToolStripProgressBar>(form, "statusProgress").Value));
     }
 }

@@ -108,7 +108,7 @@ public class WorkbenchTests
     }
 
     [Fact]
-    public void CloseAllTabsClosesTheTrackedTabsButNotTheQueries()
+    public void CloseAllDataViewsClosesTheTrackedTabsButNotTheQueries()
     {
         var form = TestHost.StartMainWindow();
         var workbench = form.GetService<WorkbenchManager>();
@@ -116,7 +116,7 @@ public class WorkbenchTests
         workbench.AddQueryEditor(form, typeof(SqlQueryControl), "Query.sql", Names.SqlEditor, "", "", null);
         workbench.AddDataViewEditor(new DataTable(), null, null, "", 0, false, "Customers", false, 100, false, DataViewType.TreeView);
 
-        TestHost.Field<ToolStripMenuItem>(form, "closeAllTabsMenuItem").PerformClick();
+        TestHost.Field<ToolStripMenuItem>(form, "closeAllDataViewsMenuItem").PerformClick();
 
         Assert.Equal(new[] { "Query1.sql" }, TestHost.Field<Bar>(form, "mainBar").Items.Select(i => i.Text));
     }

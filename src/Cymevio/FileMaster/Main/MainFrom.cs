@@ -40,7 +40,7 @@ namespace Cymevio.FileMaster.Main
 		private System.Windows.Forms.ToolStripMenuItem newQueryMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem openScriptMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem closeTabMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem closeAllTabsMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem closeAllDataViewsMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem exitMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem editMenu;
 		private System.Windows.Forms.ToolStripMenuItem findMenuItem;
@@ -154,6 +154,8 @@ namespace Cymevio.FileMaster.Main
 		private void closeMenuItem_Click(object sender, EventArgs e)
 		{
 			AppHost.CloseProject();
+			statusLabel.Text = "";
+			statusProgress.Value = 0;
 		}
 
 		private void newQueryMenuItem_Click(object sender, EventArgs e)
@@ -181,7 +183,7 @@ namespace Cymevio.FileMaster.Main
 			editorManager.closeBarItem();
 		}
 
-		private void closeAllTabsMenuItem_Click(object sender, EventArgs e)
+		private void closeAllDataViewsMenuItem_Click(object sender, EventArgs e)
 		{
 			editorManager.closeAllBarItems();
 		}
@@ -260,7 +262,7 @@ namespace Cymevio.FileMaster.Main
 			this.newQueryMenuItem = CreateMenuItem("newQueryMenuItem", "&New Query", this.newQueryMenuItem_Click);
 			this.openScriptMenuItem = CreateMenuItem("openScriptMenuItem", "Open &Script...", this.openScriptMenuItem_Click);
 			this.closeTabMenuItem = CreateMenuItem("closeTabMenuItem", "Close &Tab", this.closeTabMenuItem_Click);
-			this.closeAllTabsMenuItem = CreateMenuItem("closeAllTabsMenuItem", "Close &All Tabs", this.closeAllTabsMenuItem_Click);
+			this.closeAllDataViewsMenuItem = CreateMenuItem("closeAllDataViewsMenuItem", "Close All Data &Views", this.closeAllDataViewsMenuItem_Click);
 			this.exitMenuItem = CreateMenuItem("exitMenuItem", "E&xit", this.exitMenuItem_Click);
 			this.editMenu = CreateMenuItem("editMenu", "&Edit", null);
 			this.findMenuItem = CreateMenuItem("findMenuItem", "&Find...", this.findMenuItem_Click);
@@ -287,7 +289,7 @@ namespace Cymevio.FileMaster.Main
 			// 
 			this.fileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.openMenuItem, this.closeMenuItem, new System.Windows.Forms.ToolStripSeparator(),
-			this.newQueryMenuItem, this.openScriptMenuItem, this.closeTabMenuItem, this.closeAllTabsMenuItem,
+			this.newQueryMenuItem, this.openScriptMenuItem, this.closeTabMenuItem, this.closeAllDataViewsMenuItem,
 			new System.Windows.Forms.ToolStripSeparator(), this.exitMenuItem});
 			this.editMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.findMenuItem});
