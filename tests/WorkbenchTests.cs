@@ -49,6 +49,7 @@ public class WorkbenchTests
         Assert.NotNull(item.Image);
         Assert.Equal("", missing.Controls[0].Text);
         Assert.Same(((BaseWorkControl)missing).docItem, TestHost.Field<Bar>(form, "mainBar").SelectedDockContainerItem);
+        Assert.Null(workbench.CreateEditor(form, "notes.md", path, "notes.md", null));
     }
 
     [Fact]

@@ -104,11 +104,12 @@ namespace Cymevio.FileMaster.Main.Controls {
 
         /// <summary>
         /// Reads argImg right after GetEditorType, so the icon matches the chosen editor. If no
-        /// suffix matched, controlType is null. A missing script file gives an empty editor. The
-        /// title argument is not passed on; fileName is used as the title instead.
+        /// suffix matched, no editor is opened and null is returned. A missing script file gives an
+        /// empty editor. The title argument is not passed on; fileName is used as the title instead.
         /// </summary>
         public Control CreateEditor(Form parentForm, string fileName, string scriptPath, string title,object hint) {
             Type controlType = GetEditorType(fileName);
+            if (controlType == null) return null;
             var content = string.Empty;
             if (File.Exists(scriptPath)) content = File.ReadAllText(scriptPath);
             return AddQueryEditor(parentForm, controlType, fileName, "", scriptPath, content, argImg);
