@@ -146,6 +146,18 @@ public class WorkbenchTests
         Assert.True(form.Visible);
         Assert.Equal("Database Explorer", prompt);
         Assert.Same(changed, bar.Items.Single());
+
+        var kept = Path.Combine(TestHost.TempDir(), "kept.sql");
+        Func<bool> saved = null;
+        TestHost.WhenShown<Form>(d => saved = TestHost.WhenShown<Form>(s =>
+        {
+            s.Controls.OfType<ComboBox>().Single(c => c.Text == "").Text = kept;
+            s.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+        }, DialogResult.OK), DialogResult.Yes);
+        TestHost.Field<ToolStripMenuItem>(form, "closeTabMenuItem").PerformClick();
+        Assert.True(saved());
+        Assert.Equal("select 1", File.ReadAllText(kept));
+        Assert.Empty(bar.Items);
     }
 
     private static DataGridView Grid(Control view)

@@ -317,7 +317,8 @@ namespace Cymevio.FileMaster.Main.Controls {
         /// <summary>
         /// Returns true only when the close should be aborted. Unchanged documents and "No" both
         /// return false. When the editor has no file yet, the save path comes from a dialog chosen
-        /// by editorName; if that picks nothing, the result counts as a cancel.
+        /// by the query control's type or by editorName; if that picks nothing, the result counts
+        /// as a cancel.
         /// </summary>
         public bool SaveQueryDocument(DockContainerItem item, string editorName) {
             SqlQueryControl squery = item.Control as SqlQueryControl;
@@ -344,7 +345,11 @@ namespace Cymevio.FileMaster.Main.Controls {
                     filePath = jsquery.CurrentFile;
                 }
                 else {
-                    if (editorName.Equals(EditorNames.Diagram))
+                    if (squery != null)
+                        filePath = GuiUtil.SaveFile("Sql", "SQL files (*.sql)|*.sql");
+                    else if (jsquery != null)
+                        filePath = GuiUtil.SaveFile("Json", "JSON files (*.json)|*.json");
+                    else if (editorName.Equals(EditorNames.Diagram))
                         filePath = GuiUtil.SaveFile("Diagram", "All well-formed XML files (*.xml)|*.xml");
                     else if (editorName.Equals(EditorNames.LinqQueryEditor)) {
                         filePath = GuiUtil.SaveFile("Linq", "All well-formed XML files (*.xml)|*.xml");
