@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Cymevio.Common.Framework.Controls;
+using Cymevio.Common.Framework.Dialogs;
 using Cymevio.Database.Provider;
 using Cymevio.Database.Query.Editor;
 using Cymevio.Database.Shared.Win.DataView;
@@ -158,6 +159,14 @@ public class WorkbenchTests
         Assert.True(saved());
         Assert.Equal("select 1", File.ReadAllText(kept));
         Assert.Empty(bar.Items);
+
+        var unwritable = workbench.AddQueryEditor(form, typeof(SqlQueryControl), "Query.sql", Names.SqlEditor, Path.Combine(kept, "q.sql"), "", null);
+        unwritable.Controls[0].Text = "select 2";
+        string error = null;
+        TestHost.WhenShown<Form>(d => TestHost.WhenShown<TextDialog>(e => error = e.Message), DialogResult.Yes);
+        form.Close();
+        Assert.Contains("DirectoryNotFoundException", error);
+        Assert.True(form.Visible);
     }
 
     private static DataGridView Grid(Control view)

@@ -472,9 +472,9 @@ namespace Cymevio.FileMaster.Main.Controls {
         }
 
         /// <summary>
-        /// Returns true as soon as any document's save prompt is cancelled, so the caller can stop
-        /// the app from closing. Tabs after that one are not asked. This works on a copy of the
-        /// items, not on docs.
+        /// Returns true as soon as any document's save prompt is cancelled or its save fails (the
+        /// error is shown), so the caller can stop the app from closing. Tabs after that one are
+        /// not asked. This works on a copy of the items, not on docs.
         /// </summary>
         public bool CloseAllItemsOnAppClosing() {
             var items = GetItems();
@@ -484,6 +484,8 @@ namespace Cymevio.FileMaster.Main.Controls {
                     if (result) return result;
                 }
                 catch (Exception e) {
+                    AppManager.ShowErrorDialog(MainForm, e.Message, e);
+                    return true;
                 }
             }
             return false;
