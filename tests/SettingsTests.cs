@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -55,6 +56,17 @@ public class SettingsTests
         Assert.Equal(Sorting.Soundex, settings.ControlSorting);
         TestHost.Field<ComboBox>(editor, "controlComboBox").SelectedIndex = 0;
         Assert.Equal(Sorting.Natural, settings.ControlSorting);
+
+        var browsed = TestHost.WhenShown<Form>(d =>
+        {
+            var tree = d.Controls.OfType<TreeView>().Single();
+            tree.SelectedNode = tree.Nodes[0];
+            d.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+        }, DialogResult.OK);
+        TestHost.Call(editor, "dirButton_Click", null, EventArgs.Empty);
+        Assert.True(browsed());
+        Assert.NotEqual("/data/work", AppHost.Config.WorkSpace);
+        Assert.Equal(AppHost.Config.WorkSpace, TestHost.Field<TextBox>(editor, "dirTextBox").Text);
     }
 
     [Fact]
