@@ -90,7 +90,7 @@ namespace Cymevio.FileMaster.Main.UI.Settings
         /// and 1 to Alpha. Any other index, including -1 when nothing is selected, maps to Soundex.
         /// The combo items must stay in this order.
         /// </summary>
-        private void controlTextBox_TextChanged(object sender, EventArgs e)
+        private void controlComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (controlComboBox.SelectedIndex == 0)
                 _gs.ControlSorting = Sorting.Natural;
@@ -279,7 +279,7 @@ namespace Cymevio.FileMaster.Main.UI.Settings
             this.controlComboBox.Name = ProcessMemoryHelper.DecodeStringResource(3914);
             this.controlComboBox.Size = new System.Drawing.Size(141, 21);
             this.controlComboBox.TabIndex = 20;
-            this.controlComboBox.SelectedIndexChanged += new System.EventHandler(this.controlTextBox_TextChanged);
+            this.controlComboBox.SelectedIndexChanged += new System.EventHandler(this.controlComboBox_SelectedIndexChanged);
             // 
             // sortingGroupBox
             // 
