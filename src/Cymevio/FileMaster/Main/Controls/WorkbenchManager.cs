@@ -37,7 +37,7 @@ namespace Cymevio.FileMaster.Main.Controls {
         public IDataService DataService;
         public Form MainForm;
         public IMessageService messageService;
-        private Image argImg;
+        private Image editorIcon;
 
         public WorkbenchManager() {
         }
@@ -53,35 +53,35 @@ namespace Cymevio.FileMaster.Main.Controls {
 
         /// <summary>
         /// Matches by file-name suffix, ignoring case, and checks in this order, so the first
-        /// matching suffix wins. It also stores the tab icon in argImg as a side effect. Returns
+        /// matching suffix wins. It also stores the tab icon in editorIcon as a side effect. Returns
         /// null when nothing matches.
         /// </summary>
         public Type GetEditorType(string fileName) {
             if (fileName.EndsWith(EditorNames.CsharpScript, StringComparison.OrdinalIgnoreCase)) {
-                argImg = Images.CSharp_16x16;
+                editorIcon = Images.CSharp_16x16;
                 return typeof(Cymevio.Database.Scripting.Editor.CSharp.CsharpEditor);
             }
             if (fileName.EndsWith(EditorNames.CsharpScriptExtension, StringComparison.OrdinalIgnoreCase)) {
-                argImg = Images.CSharp_16x16;
+                editorIcon = Images.CSharp_16x16;
                 return typeof(CSharpCompilerControl);
             }
             if (fileName.EndsWith(EditorNames.CsharpSynatexEditor, StringComparison.OrdinalIgnoreCase)) {
-                argImg = Images.CSharp_16x16;
+                editorIcon = Images.CSharp_16x16;
                 return typeof(Cymevio.Database.Scripting.Editor.CSharp.CsharpEditor);
             }
 
             if (fileName.EndsWith(EditorNames.VBScript, StringComparison.OrdinalIgnoreCase)) {
-                argImg = Images.VBCode_16x16;
+                editorIcon = Images.VBCode_16x16;
                 return typeof(Cymevio.Database.Scripting.Editor.VBNet.VBEditor);
             }
 
             if (fileName.EndsWith(EditorNames.FSharpScript, StringComparison.OrdinalIgnoreCase)) {
-                argImg = Images.FSharp_16x16;
+                editorIcon = Images.FSharp_16x16;
                 return typeof(Cymevio.Database.Scripting.Editor.FSharp.FSharpEditor);
             }
 
             if (fileName.EndsWith(EditorNames.TxtExtension, StringComparison.OrdinalIgnoreCase)) {
-                argImg = Images.sql_script_new16;
+                editorIcon = Images.sql_script_new16;
                 return typeof(Cymevio.Database.Scripting.Editor.Plain.TxtEditor);
             }
             return null;
@@ -103,7 +103,7 @@ namespace Cymevio.FileMaster.Main.Controls {
         }
 
         /// <summary>
-        /// Reads argImg right after GetEditorType, so the icon matches the chosen editor. If no
+        /// Reads editorIcon right after GetEditorType, so the icon matches the chosen editor. If no
         /// suffix matched, no editor is opened and null is returned. A missing script file gives an
         /// empty editor. The title argument is not passed on; fileName is used as the title instead.
         /// </summary>
@@ -112,7 +112,7 @@ namespace Cymevio.FileMaster.Main.Controls {
             if (controlType == null) return null;
             var content = string.Empty;
             if (File.Exists(scriptPath)) content = File.ReadAllText(scriptPath);
-            return AddQueryEditor(parentForm, controlType, fileName, "", scriptPath, content, argImg);
+            return AddQueryEditor(parentForm, controlType, fileName, "", scriptPath, content, editorIcon);
         }
 
         public Control CreateEditor(Type type, Form parentForm, Image img, string name, string title, bool canAddMore,
@@ -420,23 +420,23 @@ namespace Cymevio.FileMaster.Main.Controls {
         /// tabs are swallowed so the loop keeps going.
         /// </summary>
         public void CloseAllItemsOnDatabaseChange() {
-            DockContainerItem item = null;
-            foreach (var item2 in docs) {
+            DockContainerItem tablesItem = null;
+            foreach (var item in docs) {
                 try {
-                    if (item2.Name != Names.Tables.ToString()) mainBar.CloseDockTab(item2);
-                    else item = item2;
+                    if (item.Name != Names.Tables.ToString()) mainBar.CloseDockTab(item);
+                    else tablesItem = item;
                 }
                 catch (Exception e) {
                 }
             }
             docs.Clear();
-            if (item != null) docs.Add(item);
+            if (tablesItem != null) docs.Add(tablesItem);
         }
 
         public void CloseItemsOnDisConnect() {
-            foreach (var item2 in docs) {
+            foreach (var item in docs) {
                 try {
-                    mainBar.CloseDockTab(item2);
+                    mainBar.CloseDockTab(item);
                 }
                 catch (Exception e) {
                 }
@@ -501,11 +501,11 @@ namespace Cymevio.FileMaster.Main.Controls {
         }
 
         private List<DockContainerItem> GetItems() {
-            var itms = new List<DockContainerItem>();
+            var items = new List<DockContainerItem>();
             // Copy the items into a list first, so the loop over them does not depend on the live
             // collection; every item is assumed to be a DockContainerItem.
-            foreach (var item in mainBar.Items) itms.Add((DockContainerItem)item);
-            return itms;
+            foreach (var item in mainBar.Items) items.Add((DockContainerItem)item);
+            return items;
         }
 
         #endregion Saving Document Methods
