@@ -91,8 +91,7 @@ namespace Cymevio.FileMaster.Main.Controls {
         /// The cast result is used without a null check, so type must derive from BaseWorkControl.
         /// </summary>
         public BaseWorkControl CreateEditor(Type type, Form parentForm, object hint) {
-            var obj = Activator.CreateInstance(type);
-            var baseEditor = obj as BaseWorkControl;
+            var baseEditor = Activator.CreateInstance(type) as BaseWorkControl;
             baseEditor.InitEditor(AppHost.GetMainService<ApplicationManager>(), parentForm, serviceProvider, hint);
             return baseEditor;
         }
@@ -154,14 +153,13 @@ namespace Cymevio.FileMaster.Main.Controls {
                 itemTitle = Path.GetFileNameWithoutExtension(title) + documentCounter + Path.GetExtension(title);
                 documentCounter++;
             }
-            BaseWorkControl baseEditor = null;
-            baseEditor = (BaseWorkControl)Activator.CreateInstance(editorType);
+            var baseEditor = (BaseWorkControl)Activator.CreateInstance(editorType);
             var item = new DockContainerItem(queryType, itemTitle);
             item.Image = img;
             item.AccessibleRole = AccessibleRole.Document;
             baseEditor.Init(parent, AppHost.GetMainService<ApplicationManager>(), this, item, serviceProvider, filePath, content);
             baseEditor.Dock = DockStyle.Fill;
-            ((UserControl)baseEditor).BorderStyle = BorderStyle.None;
+            baseEditor.BorderStyle = BorderStyle.None;
             item.Control = baseEditor;
             mainBar.Items.Add(item);
 
@@ -306,7 +304,7 @@ namespace Cymevio.FileMaster.Main.Controls {
             e.Cancel = SaveQueryDocument(e.DockContainerItem, e.DockContainerItem.Name);
             if (!e.Cancel) {
                 if (e.DockContainerItem.Control != null) {
-                    if (e.DockContainerItem.Control != null) e.DockContainerItem.Control.Dispose();
+                    e.DockContainerItem.Control.Dispose();
                     e.DockContainerItem.Control = null;
                 }
                 e.DockContainerItem.Dispose();
