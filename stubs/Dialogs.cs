@@ -199,8 +199,8 @@ namespace Cymevio.DatabaseMaster.Main.Dialogs
 
         private readonly CheckBox restartCheckBox;
 
-        public UnhandledExceptionDialog(string title, Exception ex, string appVersion, string assemblyInfo)
-            : base(title, ex + Environment.NewLine + Environment.NewLine + appVersion + Environment.NewLine + assemblyInfo)
+        public UnhandledExceptionDialog(string title, Exception ex, string appVersion, string providerInfo)
+            : base(title, ex + Environment.NewLine + Environment.NewLine + appVersion + Environment.NewLine + providerInfo)
         {
             AcceptButton = AddButton("Continue", DialogResult.No);
             AddButton("Quit", DialogResult.Yes);

@@ -53,7 +53,7 @@ namespace Cymevio.FileMaster.Launcher
             string csProject = "";
             // Only the first argument is used, as the project path.
             if (args.Length > 0)
-                csProject = args[0].ToString();
+                csProject = args[0];
 
 			Application.EnableVisualStyles();
 			// Must run before any control is created, or WinForms throws.
@@ -198,18 +198,18 @@ namespace Cymevio.FileMaster.Launcher
 
         private static void CriticalErrorDialog(System.Exception ex)
         {
-            string AssemblyNameStr = "";
+            string providerInfo = "";
             // Provider details are added only once a provider has been set.
             if (GetProvider() != null)
-                AssemblyNameStr = GetProvider().ProviderType.ToString() + " " +
+                providerInfo = GetProvider().ProviderType.ToString() + " " +
                     GetProvider().GetHostInformation();
 
             // Falls back to application info when the crash happens before the main form exists.
-            string AppVersion = m_MainForm != null
+            string appVersion = m_MainForm != null
                 ? m_MainForm.ProductName + "  " + m_MainForm.ProductVersion
                 : Application.ProductName + "  " + Application.ProductVersion;
 
-			Cymevio.DatabaseMaster.Main.Dialogs.UnhandledExceptionDialog exceptionDialog = new Cymevio.DatabaseMaster.Main.Dialogs.UnhandledExceptionDialog(Cymevio.FileMaster.Main.Localized.Error, ex, AppVersion, AssemblyNameStr);
+			Cymevio.DatabaseMaster.Main.Dialogs.UnhandledExceptionDialog exceptionDialog = new Cymevio.DatabaseMaster.Main.Dialogs.UnhandledExceptionDialog(Cymevio.FileMaster.Main.Localized.Error, ex, appVersion, providerInfo);
             exceptionDialog.OnSendExceptionClick += new Cymevio.DatabaseMaster.Main.Dialogs.UnhandledExceptionDialog.SendExceptionClickHandler(exceptionDialog_OnSendExceptionClick);
             // Only a Yes result exits; otherwise the app keeps running.
             if (exceptionDialog.ShowDialog() == DialogResult.Yes)
